@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The shop scene: shows the saved coins and starts GamePlay behind the loading screen.
+/// </summary>
+public class ShopManager : MonoBehaviour
+{
+    public static ShopManager instance;
+    public static ShopManager shop;
+    public Text coinText;
+
+    void Awake()
+    {
+        instance = this;
+        shop = this;
+    }
+
+    void Start()
+    {
+        SetCoinText();
+    }
+
+    public void SetCoinText()
+    {
+        coinText.text = PlayerPrefs.GetInt("coinAchived").ToString();
+    }
+
+    public void Play()
+    {
+        LoadLevel1.loadllevel.Selectlevel();
+    }
+}
