@@ -16,6 +16,8 @@ public static class Program
     public static void Main(string[] args)
     {
         Scenes.Register();
+        string seed = Environment.GetEnvironmentVariable("RANDOM_SEED");
+        if (seed != null) UnityEngine.Random.InitState(int.Parse(seed));
         Host.LoadScene(0);
         Host.Step(1f / 60f);
         Report("start");

@@ -603,7 +603,8 @@ public static class Scenes
     {
         GameObject s = Prefab("GenPos");
         Body(s, false);
-        Box(s, 0.5f, 0.5f, false);
+        // As tall as its zombie, so that the zombie it leaves stands on the ground.
+        Box(s, 0.5f, 1.6f, false);
         s.AddComponent<GetGenPos>().Zombie = Enemy("GroundZombie", 1, 1.5f);
         return s;
     }
