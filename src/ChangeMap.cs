@@ -63,6 +63,7 @@ public class ChangeMap : MonoBehaviour {
         if(randomValue == Demo.indexMap1)
         {
             randomValue = Random.Range(0, 5);
+            Demo.indexMap1 = randomValue;
         }
         else
         {

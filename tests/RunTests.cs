@@ -339,4 +339,25 @@ public class RunTests : GameTest
             Assert.False(Demo.mapDemo.rain.activeSelf && Demo.indexMap1 == 3);
         }
     }
+
+    [Fact]
+    public void AMapThatComesUpAgainIsDrawnOnceMore()
+    {
+        Load("GamePlay");
+        GameObject effect = One<ScoreManager>().ChangeMapEff;
+        int repeats = 0;
+        for (int seed = 0; seed < 40; seed++)
+        {
+            UnityEngine.Random.InitState(seed);
+            int first = UnityEngine.Random.Range(0, 5);
+            int second = UnityEngine.Random.Range(0, 5);
+            Demo.indexMap1 = 2;
+            repeats += first == 2 ? 1 : 0;
+            UnityEngine.Random.InitState(seed);
+            effect.SetActive(true);
+            effect.GetComponent<ChangeMap>().ChangeFinish();
+            Assert.Equal(first != 2 ? first : second, Demo.indexMap1);
+        }
+        Assert.True(repeats > 0);
+    }
 }
