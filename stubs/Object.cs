@@ -26,28 +26,16 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return o != null; }
         public override bool Equals(object o) { return o is Object other ? this == other : base.Equals(o); }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name; }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return Instantiate(original, Vector3.zero, Quaternion.identity, false);
-        }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return Instantiate(original, position, rotation, true);
-        }
-        static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, bool place) where T : Object
         {
             GameObject source = original as GameObject ?? (original as Component).gameObject;
             var map = new Dictionary<Object, Object>();
             GameObject clone = Cloner.CloneTree(source, map);
             clone.name = source.name + "(Clone)";
             Cloner.CopyFields(map);
-            if (place)
-            {
-                clone.transform.position = position;
-                clone.transform.rotation = rotation;
-            }
+            clone.transform.position = position;
+            clone.transform.rotation = rotation;
             if (clone.activeSelf) Host.Activate(clone);
             return (T)map[original];
         }
@@ -104,7 +92,6 @@ namespace UnityEngine
             Host.objects.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy
         {
@@ -169,7 +156,7 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         [NonSerialized] internal Transform parentTransform;
         [NonSerialized] internal List<Transform> children = new List<Transform>();
@@ -183,9 +170,6 @@ namespace UnityEngine
             set { SetParent(value); }
         }
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int i) { return children[i]; }
-        public IEnumerator GetEnumerator() { return children.GetEnumerator(); }
 
         public Vector3 lossyScale
         {

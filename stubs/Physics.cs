@@ -12,12 +12,11 @@ namespace UnityEngine
         public Vector2 velocity;
         public bool isKinematic;
         public bool simulated = true;
-        public float gravityScale = 1f;
     }
 
     public class Collider2D : Behaviour
     {
-        public Vector2 size = Vector2.one;
+        public Vector2 size = new Vector2(1, 1);
         public bool isTrigger;
 
         public Rigidbody2D attachedRigidbody
@@ -48,7 +47,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public Collider2D collider;
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     public struct LayerMask
@@ -111,7 +109,7 @@ namespace UnityEngine
             }
             foreach (Rigidbody2D rb in bodies)
             {
-                if (!rb.isKinematic) rb.velocity += gravity * (rb.gravityScale * dt);
+                if (!rb.isKinematic) rb.velocity += gravity * dt;
                 rb.transform.position += (Vector3)(rb.velocity * dt);
             }
 

@@ -9,7 +9,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         [NonSerialized] internal static Camera current;
-        public bool orthographic = true;
         public float orthographicSize = 5f;
         public int cullingMask = -1;
 
@@ -71,7 +70,6 @@ namespace UnityEngine
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
-        public Color color = Color.white;
     }
 
     public class Canvas : Behaviour
@@ -128,8 +126,6 @@ namespace UnityEngine
         public AnimatorUpdateMode updateMode;
         [NonSerialized] AnimationClip state;
         [NonSerialized] float clipTime;
-
-        public string currentState { get { return state?.name; } }
 
         internal override void OnEnableInternal()
         {
