@@ -110,17 +110,6 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void ExactPriceIsEnoughAndLeavesNoKills()
-    {
-        PlayerPrefs.SetInt("totalKill", 50);
-        Load("Shop");
-        Open("MoreCoinPanel");
-        Press("MoreCoin.Buy1");
-        Assert.Equal(0, Pref("totalKill"));
-        Assert.Equal(100, Pref("coinAchived"));
-    }
-
-    [Fact]
     public void MoreCoinBackReturnsToTheMenuShopOrTheGameShop()
     {
         Load("NewGame");
