@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The shop scene: shows the saved coins and starts GamePlay behind the loading screen.
+/// The shop scene: shows the saved coins and starts GamePlay through the Loading scene.
 /// </summary>
 public class ShopManager : MonoBehaviour
 {
@@ -28,6 +28,6 @@ public class ShopManager : MonoBehaviour
 
     public void Play()
     {
-        LoadLevel1.loadllevel.Selectlevel();
+        Application.LoadLevel("Loading");
     }
 }

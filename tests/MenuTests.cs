@@ -58,7 +58,7 @@ public class MenuTests : GameTest
         Load("Shop");
         Assert.Equal("7", TextOf("ShopCoin"));
         Press("ShopManager.Play");
-        Assert.True(Named("Loadingscreen").activeSelf);
+        Assert.Equal("Loading", Host.activeScene);
         Wait(1);
         Assert.Equal("GamePlay", Host.activeScene);
 
@@ -149,15 +149,22 @@ public class MenuTests : GameTest
         Assert.Equal("0", TextOf("ShopCoin"));
     }
 
-    [Theory]
-    [InlineData(0, "GamePlay")]
-    [InlineData(1, "NewGame")]
-    public void LoadingSceneFollowsEnterExit(int enterexit, string scene)
+    [Fact]
+    public void LoadingSceneFollowsEnterExit()
     {
-        PlayerPrefs.SetInt("enterexit", enterexit);
+        PlayerPrefs.SetInt("enterexit", 1);
+        Load("NewGame");
+        Open("NewGameMenu");
+        Press("NewGame.Play");
+        Press("ShopManager.Play");
+        Assert.Equal("Loading", Host.activeScene);
+        Wait(0.6f);
+        Assert.Equal("GamePlay", Host.activeScene);
+
+        PlayerPrefs.SetInt("enterexit", 1);
         Load("Loading");
         Wait(0.6f);
-        Assert.Equal(scene, Host.activeScene);
+        Assert.Equal("NewGame", Host.activeScene);
     }
 
     [Fact]
