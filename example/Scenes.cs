@@ -568,11 +568,15 @@ public static class Scenes
         Box(ball, 1f, 1f);
         ball.AddComponent<FireBall>();
 
+        // IceBroken plays the hit of the gun in "GunIndex".
+        GameObject hit = Effect<IceBroken>("IceBroken", 0.4f, "check");
+        foreach (string name in new[] { "bazoka", "lifeGhost", "flame" }) hit.GetComponent<Animator>().clips.Add(Clip(name, 0.4f, field: "check"));
+
         return new[]
         {
             block, shell, tree, fire, coins,
             Effect<Blood>("Blood", 0.4f, "check"), ball, Effect<Flash>("Flash"),
-            Effect<BirdBlood>("BirdBlood", 0.4f, "check"), Effect<IceBroken>("IceBroken", 0.4f, "check"),
+            Effect<BirdBlood>("BirdBlood", 0.4f, "check"), hit,
             Effect<Destroy>("SkipeBroken", 0.4f, "check"), Effect<CoinBN>("CoinBonus"),
         };
     }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Every enemy carries its kind: 1 zombie, 2 bird, 3 boss bird, 4 spike, 5 boss. A bullet kills it
-/// with the same effect as ms07a gives and the kill is counted and saved.
+/// with the same effect as ms07a gives, the equipped gun's hit is shown and the kill is counted and saved.
 /// </summary>
 public class ZombieIndex : MonoBehaviour
 {
@@ -17,6 +17,7 @@ public class ZombieIndex : MonoBehaviour
         }
         gameObject.SetActive(false);
         col.gameObject.SetActive(false);
+        ItemGenerate.item.GenIceBroken(transform.position);
         if (zombieIndex == 1)
         {
             ItemGenerate.item.GenBlood(transform.position);

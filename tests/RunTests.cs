@@ -230,6 +230,7 @@ public class RunTests : GameTest
     public void BulletKillsAnEnemyAndTheKillIsCounted()
     {
         PlayerPrefs.SetInt("totalKill", 4);
+        PlayerPrefs.SetInt("GunIndex", 3);
         Load("GamePlay", 1);
         Press("GameManager.StartShoot");
         GameObject zombie = EnemyGenerate.genzb.listObjPools[0];
@@ -241,6 +242,10 @@ public class RunTests : GameTest
         Assert.Equal("1", TextOf("Kill"));
         Assert.Equal(5, Pref("totalKill"));
         Assert.True(Active<Blood>() != null);
+        GameObject hit = Active<IceBroken>();
+        Assert.Equal(zombie.transform.position, hit.transform.position);
+        Wait(0.5f);
+        Assert.False(hit.activeSelf);
     }
 
     [Fact]
