@@ -330,23 +330,7 @@ public class RunTests : GameTest
     }
 
     [Fact]
-    public void OnlyTheSnowMapGetsSnowAndItNeverRains()
-    {
-        Load("GamePlay");
-        Game.life = 99;
-        GameObject effect = One<ScoreManager>().ChangeMapEff;
-        for (int seed = 0; seed < 40; seed++)
-        {
-            UnityEngine.Random.InitState(seed);
-            effect.SetActive(true);
-            effect.GetComponent<ChangeMap>().ChangeFinish();
-            Assert.False(Demo.mapDemo.snow.activeSelf && Demo.indexMap1 != 3);
-            Assert.False(Demo.mapDemo.rain.activeSelf && Demo.indexMap1 == 3);
-        }
-    }
-
-    [Fact]
-    public void AMapThatComesUpAgainIsDrawnOnceMore()
+    public void AMapThatComesUpAgainIsDrawnOnceMoreAndOnlyTheSnowMapGetsSnow()
     {
         Load("GamePlay");
         GameObject effect = One<ScoreManager>().ChangeMapEff;
@@ -362,6 +346,8 @@ public class RunTests : GameTest
             effect.SetActive(true);
             effect.GetComponent<ChangeMap>().ChangeFinish();
             Assert.Equal(first != 2 ? first : second, Demo.indexMap1);
+            Assert.False(Demo.mapDemo.snow.activeSelf && Demo.indexMap1 != 3);
+            Assert.False(Demo.mapDemo.rain.activeSelf && Demo.indexMap1 == 3);
         }
         Assert.True(repeats > 0);
     }
