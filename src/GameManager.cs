@@ -121,22 +121,22 @@ public class GameManager : MonoBehaviour
         PlayerPrefs.SetInt("CanFly", 0);
         PlayerPrefs.SetInt("showrestore", 0);
         ShopCanvas.SetActive(false); 
-        obj = Instantiate(mainCharacter, InstantiatePos.position, transform.rotation) as GameObject;
+        obj = Instantiate(mainCharacter, InstantiatePos.position, transform.rotation);
 		obj.SetActive(true);
 		obj.GetComponent<PlayerDie>().deadPanel = deadPdanel;
 		player = obj.transform;
-		obj1 = Instantiate(GunTimeTxt, Vector2.zero, transform.rotation) as GameObject;
+		obj1 = Instantiate(GunTimeTxt, Vector2.zero, transform.rotation);
 		obj1.SetActive(false);
 		obj1.transform.SetParent(player);
         obj1.transform.position = new Vector2(player.position.x, player.position.y + 2.2f);
 
-        objCountDown = Instantiate(GunTimeCountDown, Vector2.zero, transform.rotation) as GameObject;
+        objCountDown = Instantiate(GunTimeCountDown, Vector2.zero, transform.rotation);
         objCountDown.transform.SetParent(player);
         objCountDown.transform.position = new Vector2(player.position.x, player.position.y + 2.2f);
 
         objCountDown.SetActive(false);
 
-		obj3 = Instantiate(restoreObj, Vector2.zero, transform.rotation) as GameObject;
+		obj3 = Instantiate(restoreObj, Vector2.zero, transform.rotation);
 		obj3.transform.SetParent(player);
 		obj3.transform.position = new Vector2(player.position.x, player.position.y + 2.2f);
 		obj3.SetActive(false);
@@ -148,7 +148,7 @@ public class GameManager : MonoBehaviour
 		// so with 9 gun types the loop makes 0..5 and then 6, 7 and 8.
 		for (int i = 0; i < gunType.Length - 3; i++)
 		{
-			gunObj[i] = Instantiate(gunType[i], new Vector2(player.position.x - 0.2f, player.position.y + 0.47f), transform.rotation) as GameObject;
+			gunObj[i] = Instantiate(gunType[i], new Vector2(player.position.x - 0.2f, player.position.y + 0.47f), transform.rotation);
 			gunObj[i].SetActive(false);
 			gunObj[i].transform.SetParent(player);
 			gunObj[i].transform.localScale = new Vector3(6f, 6f, 6f);
@@ -158,7 +158,7 @@ public class GameManager : MonoBehaviour
 			if (i == gunType.Length - 4)
 			{
 				i = i + 1;
-				gunObj[i] = Instantiate(gunType[i], new Vector2(player.position.x, player.position.y), transform.rotation) as GameObject;
+				gunObj[i] = Instantiate(gunType[i], new Vector2(player.position.x, player.position.y), transform.rotation);
 				gunObj[i].SetActive(false);
 				gunObj[i].transform.SetParent(player);
 
@@ -167,14 +167,14 @@ public class GameManager : MonoBehaviour
 				if (i == gunType.Length - 3)
 				{
 					i = i + 1;
-					gunObj[i] = Instantiate(gunType[i], new Vector2(player.position.x - 0.35f, player.position.y + 0.5f), transform.rotation) as GameObject;
+					gunObj[i] = Instantiate(gunType[i], new Vector2(player.position.x - 0.35f, player.position.y + 0.5f), transform.rotation);
 					gunObj[i].SetActive(false);
 					gunObj[i].transform.SetParent(player);
 
 					if (i == gunType.Length - 2)
 					{
 						i = i + 1;
-						gunObj[i] = Instantiate(gunType[i], new Vector2(player.position.x - 0.45f, player.position.y + 0.5f), transform.rotation) as GameObject;
+						gunObj[i] = Instantiate(gunType[i], new Vector2(player.position.x - 0.45f, player.position.y + 0.5f), transform.rotation);
 						gunObj[i].SetActive(false);
 						gunObj[i].transform.SetParent(player);
 
