@@ -70,18 +70,18 @@ public class ChangeMap : MonoBehaviour {
             Demo.indexMap1 = randomValue;
         }
         //if change map != map space
-        int test = Random.Range(0, 2);
+        int weather = Random.Range(0, 2);
         // Map 3 is the only map that can get snow. The other maps get rain or nothing, with even
         // odds.
         if (Demo.indexMap1 != 3)
         {
-            if (test == 0)
+            if (weather == 0)
             {
                 Demo.mapDemo.rain.SetActive(true);
                 Demo.mapDemo.snow.SetActive(false);
                 Demo.mapDemo.rainPar.Play();
             }
-            else if (test == 1)
+            else if (weather == 1)
             {
                 Demo.mapDemo.rain.SetActive(false);
             }
@@ -90,14 +90,14 @@ public class ChangeMap : MonoBehaviour {
         else if (Demo.indexMap1 == 3)
         {
             //snow
-            if (test == 0)
+            if (weather == 0)
             {
                 Demo.mapDemo.snow.SetActive(true);
                 Demo.mapDemo.rain.SetActive(false);
                 Demo.mapDemo.snowPar.Play();
             }
             //custom
-            else if (test == 1)
+            else if (weather == 1)
             {
                 Demo.mapDemo.snow.SetActive(false);
                 Demo.mapDemo.rain.SetActive(false);

@@ -40,16 +40,16 @@ public class Demo : MonoBehaviour {
             }
         // Gives 0 to 4, which must stay below backGround.Length for a background to show.
         indexMap1 = Random.RandomRange(0, 5);
-         int test = Random.Range(0, 2);
+         int weather = Random.Range(0, 2);
         if (indexMap1 != 3)
         {
-            if (test == 0)
+            if (weather == 0)
             {
                 snow.SetActive(false);
                 rain.SetActive(true);
                 rainPar.Play();
             }
-            else if (test == 1)
+            else if (weather == 1)
             {
                 rain.SetActive(false);
             }
@@ -58,14 +58,14 @@ public class Demo : MonoBehaviour {
         else if (indexMap1 == 3)
         {
             //snow
-            if (test == 0)
+            if (weather == 0)
             {
                 rain.SetActive(false);
                 snow.SetActive(true);
                 snowPar.Play();
             }
             //custom
-            else if (test == 1)
+            else if (weather == 1)
             {
                 rain.SetActive(false);
                 snow.SetActive(false);

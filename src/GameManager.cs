@@ -405,9 +405,9 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void StartShoot()
     {
-        int equipgun = PlayerPrefs.GetInt("GunIndex");
+        int gunIndex = PlayerPrefs.GetInt("GunIndex");
 
-        if (equipgun == 0)
+        if (gunIndex == 0)
         {
             GunShort.gun.anim.enabled = true;
             ObjectPoolingTest.instance.index = 0;
@@ -415,7 +415,7 @@ public class GameManager : MonoBehaviour
             ItemGenerate.item.DauDan(new Vector2(player.position.x - 0.2f, player.position.y + 0.47f));
             AudioEff.audioEff.audioEffSource.PlayOneShot(AudioEff.audioEff.soundEff[1]);
         }
-        else if (equipgun == 1)
+        else if (gunIndex == 1)
         {
             m16Gun.gun.anim.enabled = true;
             ObjectPoolingTest.instance.index = 1;
@@ -423,7 +423,7 @@ public class GameManager : MonoBehaviour
             ItemGenerate.item.DauDan(new Vector2(player.position.x - 0.2f, player.position.y + 0.47f));
             AudioEff.audioEff.audioEffSource.PlayOneShot(AudioEff.audioEff.soundEff[2]);
         }
-        else if (equipgun == 2)
+        else if (gunIndex == 2)
         {
             Gun.gun.anim.enabled = true;
             ObjectPoolingTest.instance.index = 1;
@@ -431,7 +431,7 @@ public class GameManager : MonoBehaviour
             ItemGenerate.item.DauDan(new Vector2(player.position.x - 0.2f, player.position.y + 0.47f));
             AudioEff.audioEff.audioEffSource.PlayOneShot(AudioEff.audioEff.soundEff[3]);
         }
-        else if (equipgun == 3)
+        else if (gunIndex == 3)
         {
 
             freezer.gun.anim.enabled = true;
@@ -441,33 +441,33 @@ public class GameManager : MonoBehaviour
 
         }
 
-        else if (equipgun == 4)
+        else if (gunIndex == 4)
         {
             ObjectPoolingTest.instance.index = 0;
             fireShowEff.currentIndex = 1;
             AudioEff.audioEff.audioEffSource.PlayOneShot(AudioEff.audioEff.soundEff[4]);
         }
 
-        else if (equipgun == 5)
+        else if (gunIndex == 5)
         {
             FlameGun.gun.anim.enabled = true;
             ObjectPoolingTest.instance.index = 2;
             FireBound.fireBoundIndex = 1;
             AudioEff.audioEff.audioEffSource.PlayOneShot(AudioEff.audioEff.soundEff[3]);
         }
-        else if (equipgun == 6)
+        else if (gunIndex == 6)
         {
             ObjectPoolingTest.instance.index = 1;
             FireFly.fireFlyIndex = 3;
             AudioEff.audioEff.audioEffSource.PlayOneShot(AudioEff.audioEff.soundEff[3]);
         }
-        else if (equipgun == 7)
+        else if (gunIndex == 7)
         {
             ObjectPoolingTest.instance.index = 2;
             FireBound.fireBoundIndex = 0;
             AudioEff.audioEff.audioEffSource.PlayOneShot(AudioEff.audioEff.soundEff[3]);
         }
-        else if (equipgun == 8)
+        else if (gunIndex == 8)
         {
             ObjectPoolingTest.instance.index = 0;
             fireShowEff.currentIndex = 2;
