@@ -14,7 +14,6 @@ public class Move_lop1 : MonoBehaviour {
         // The offset wraps into 0..1 so the texture scrolls endlessly. Using sharedMaterial
         // changes every renderer that shares this material.
         float offset = Mathf.Repeat(Time.time * speed, 1);
-        Vector2 scale = new Vector2(offset, 0);
-        MyRenderer.sharedMaterial.SetTextureOffset("_MainTex", scale);
+        MyRenderer.sharedMaterial.SetTextureOffset("_MainTex", new Vector2(offset, 0));
     }
 }
